@@ -68,7 +68,15 @@ namespace LorriRo
             else
             {
                 WebClient WC = new WebClient();
-                int LatestVersion = Convert.ToInt32(WC.DownloadString("https://downloads.example/files/downloads/support/version.txt"));
+                int LatestVersion = Properties.Settings.Default.Version;
+                try
+                {
+                    LatestVersion = Convert.ToInt32(WC.DownloadString("https://downloads.example/files/downloads/support/version.txt"));
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
                 if(LatestVersion > Properties.Settings.Default.Version)
                 {
                     try
